@@ -1,0 +1,7 @@
+namespace ProjectManagement.Web.Models
+{
+    public class BaseModel
+    {
+        
+    }
+}

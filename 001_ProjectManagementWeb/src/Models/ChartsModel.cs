@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Web;
+using ProjectManagement.EF;
+using ProjectManagement.Service;
+
+namespace ProjectManagement.Web.Models
+{
+    public class ChartData
+    {
+        public DateTime WeekOf { get; set; }
+
+        /// <summary>
+        /// The actual spend amount
+        /// </summary>
+        public decimal Cost { get; set; }
+
+        /// <summary>
+        /// The target cost starts at half of the first week's cost and
+        /// grows each week by the average weekly change in cost.
+        /// </summary>
+        public decimal TargetCost { get; set; }
+
+        public string WeekOfString { get; set; }
+    }
+
+    public class ChartsModel : BaseModel
+    {
+        public ChartsModel()
+        {
+            Initiatives = new List<InitiativeModel>();
+        }
+
+        public List<InitiativeModel> Initiatives { get; set; }
+
+        public BindingList<ChartData> Status { get;set; }
+
+        public static List<ChartData> CalculateChartData(List<ChartData> data)
+        {
+            if (data == null)
+                return new List<ChartData>();
+
+            var firstItem = data.ToArray();
+
+            decimal totalCost = 0;
+            for (int i = 0; i < data.Count() -1; i++)
+            {
+                totalCost += firstItem[i + 1].Cost - firstItem[i].Cost;
+            }
+
+            var targetCost = totalCost/(decimal)(data.Count() - 1);
+
+            var chartData = new List<ChartData>();
+            var initialCost = data.First().Cost/2;
+            int qq = 0;
+            foreach (var item in data.OrderBy(d => d.WeekOf))
+            {
+                item.TargetCost = (decimal)(initialCost + (targetCost * qq++));
+                item.WeekOfString = item.WeekOf.ToString("MMM dd");
+                chartData.Add(item);
+            }
+            return chartData.OrderBy(d => d.WeekOf).ToList();
+
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+using ProjectManagement.Service.Model;
+
+namespace ProjectManagement.Service.Interfaces
+{
+    /// <summary>
+    /// Deliverable operations; disposing releases the data context.
+    /// </summary>
+    public interface IDeliverableService : IDisposable
+    {
+        /// <summary>
+        /// The current implementation throws NotImplementedException.
+        /// </summary>
+        IEnumerable<DeliverableData> GetAllDeliverables(bool wantTrack);
+    }
+
+}
