@@ -138,7 +138,7 @@ namespace ProjectManagement.DAL.Repositories
             // written, not just changed fields.
             var entry = _pmContext.Entry(TObject);  
             DbSet.Attach(TObject);  
-            entry.State = System.Data.EntityState.Modified;  
+            entry.State = System.Data.Entity.EntityState.Modified;  
             if (!shareContext) return _pmContext.SaveChanges();   
             return 0;  
         }  
