@@ -46,5 +46,42 @@ namespace ProjectManagement.Tests
                 Assert.Null(service.GetInitiativeById(999));
             }
         }
+
+        [Fact]
+        public void UpdateWeeklyStatusSavesCostCountsAndEditedAddedAndDroppedDeliverables()
+        {
+            var status = new WeeklyStatus { WeekOf = new DateTime(2026, 2, 2), Cost = 10m };
+            foreach (var name in new[] { "Design", "Build", "Test" })
+                status.Deliverables.Add(new Deliverable { Name = name });
+            using (var service = new InitiativeService())
+                service.AddInitiative(new InitiativeData { Name = "Alpha", WeeklyStatus = new List<WeeklyStatus> { status } });
+
+            using (var service = new WeeklyStatusService())
+            {
+                var data = service.GetWeeklyStatusById(status.Id);
+                var design = data.Deliverables.Single(d => d.Name == "Design");
+                data.Cost = 75.25m;
+                data.ActiveDefectCount = 3;
+                data.Deliverables = new List<Deliverable>
+                {
+                    new Deliverable { Id = design.Id, Name = "Design v2", IsCompleted = true },
+                    data.Deliverables.Single(d => d.Name == "Build"),
+                    new Deliverable { Id = 0, Name = "Release" }
+                };
+                Assert.True(service.UpdateWeeklyStatus(data));
+                Assert.False(service.UpdateWeeklyStatus(null));
+            }
+
+            using (var service = new WeeklyStatusService())
+            {
+                var data = service.GetWeeklyStatusById(status.Id);
+                Assert.Equal(75.25m, data.Cost);
+                Assert.Equal(3, data.ActiveDefectCount);
+                Assert.Null(data.ClosedDefectCount);
+                Assert.Equal(new[] { "Build", "Design v2", "Release" }, data.Deliverables.Select(d => d.Name).OrderBy(n => n));
+                Assert.True(data.Deliverables.Single(d => d.Name == "Design v2").IsCompleted);
+                Assert.Equal(0, service.GetWeeklyStatusById(999).Id);
+            }
+        }
     }
 }
