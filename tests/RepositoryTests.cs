@@ -42,5 +42,21 @@ namespace ProjectManagement.Tests
                 Assert.Equal(1, repository.Count);
             }
         }
+
+        [Fact]
+        public void FilterReturnsTheRequestedPageAndTheFullTotal()
+        {
+            using (var repository = new Repository<Deliverable>())
+            {
+                foreach (var name in new[] { "A", "B", "C", "D", "E" })
+                    repository.Create(new Deliverable { Name = name, IsCompleted = name != "C" });
+
+                int total;
+                Assert.Equal(new[] { "D", "E" }, repository.Filter(d => d.IsCompleted, out total, 1, 2).Select(d => d.Name));
+                Assert.Equal(4, total);
+                Assert.Equal(new[] { "A", "B" }, repository.Filter(null, out total, 0, 2).Select(d => d.Name));
+                Assert.Equal(5, total);
+            }
+        }
     }
 }

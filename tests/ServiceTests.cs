@@ -83,5 +83,35 @@ namespace ProjectManagement.Tests
                 Assert.Equal(0, service.GetWeeklyStatusById(999).Id);
             }
         }
+
+        [Fact]
+        public void WeeklyStatusesAndDeliverablesAreListedAndAnUnknownStatusUpdateChangesNothing()
+        {
+            var status = new WeeklyStatus { WeekOf = new DateTime(2026, 3, 2), Cost = 40m, ClosedDefectCount = 2 };
+            status.Deliverables.Add(new Deliverable { Name = "Design", IsCompleted = true });
+            using (var service = new InitiativeService())
+                service.AddInitiative(new InitiativeData { Name = "Alpha", WeeklyStatus = new List<WeeklyStatus> { status } });
+
+            using (var service = new WeeklyStatusService())
+            {
+                var stored = service.GetAllWeeklyStatuses(false).Single();
+                Assert.Equal(new DateTime(2026, 3, 2), stored.WeekOf);
+                Assert.Equal(40m, stored.Cost);
+                Assert.Equal(2, stored.ClosedDefectCount);
+                Assert.Equal(status.InitiativeId, stored.InitiativeId);
+                Assert.Equal("Design", stored.Deliverables.Single().Name);
+
+                Assert.True(service.UpdateWeeklyStatus(new WeeklyStatusData { Id = 999, Cost = 1m, Deliverables = new List<Deliverable>() }));
+                Assert.Equal(40m, service.GetAllWeeklyStatuses(true).Single().Cost);
+            }
+
+            using (var service = new DeliverableService())
+            {
+                var deliverable = service.GetAllDeliverables(false).Single();
+                Assert.Equal("Design", deliverable.Name);
+                Assert.True(deliverable.IsCompleted);
+                Assert.Equal(status.Id, deliverable.WeeklyStatusId);
+            }
+        }
     }
 }

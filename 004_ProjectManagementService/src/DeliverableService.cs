@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ProjectManagement.Service.Interfaces;
 using ProjectManagement.DAL.Contexts.Interfaces;
 using ProjectManagement.DAL.Contexts;
@@ -23,8 +24,25 @@ namespace ProjectManagement.Service
 
         public IEnumerable<DeliverableData> GetAllDeliverables(bool wantToTrack = false)
         {
-            // Any call throws until listing deliverables exists, whatever wantToTrack holds.
-            throw new NotImplementedException("This is not implemented yet.");
+            IList<DeliverableData> deliverablesData = new List<DeliverableData>();
+            IQueryable<Deliverable> deliverables = wantToTrack ? _deliverableContext.Deliverables.All() : _deliverableContext.Deliverables.AllAsNoTracking();
+
+            if (deliverables != null)
+            {
+                foreach (Deliverable deliverable in deliverables)
+                {
+                    deliverablesData.Add(new DeliverableData
+                    {
+                        Id = deliverable.Id,
+                        Name = deliverable.Name,
+                        IsCompleted = deliverable.IsCompleted,
+                        WeeklyStatusId = deliverable.WeeklyStatusId,
+                        WeeklyStatus = deliverable.WeeklyStatus
+                    });
+                }
+            }
+
+            return deliverablesData;
         }
 
         #region Dispose Methods

@@ -24,7 +24,30 @@ namespace ProjectManagement.Service
 
         public IEnumerable<WeeklyStatusData> GetAllWeeklyStatuses(bool wantToTrack = false)
         {
-            throw new NotImplementedException("This is not implemented yet.");
+            IList<WeeklyStatusData> weeklyStatusesData = new List<WeeklyStatusData>();
+            IQueryable<WeeklyStatus> weeklyStatuses = wantToTrack ? _weeklyStatusContext.WeeklyStatuses.All() : _weeklyStatusContext.WeeklyStatuses.AllAsNoTracking();
+
+            if (weeklyStatuses != null)
+            {
+                foreach (WeeklyStatus weeklyStatus in weeklyStatuses)
+                {
+                    weeklyStatusesData.Add(new WeeklyStatusData
+                    {
+                        Id = weeklyStatus.Id,
+                        WeekOf = weeklyStatus.WeekOf,
+                        Cost = weeklyStatus.Cost,
+                        InitiativeId = weeklyStatus.InitiativeId,
+                        ActiveDefectCount = weeklyStatus.ActiveDefectCount,
+                        ResolvedDefectCount = weeklyStatus.ResolvedDefectCount,
+                        ClosedDefectCount = weeklyStatus.ClosedDefectCount,
+                        OtherDefectCount = weeklyStatus.OtherDefectCount,
+                        Initiative = weeklyStatus.Initiative,
+                        Deliverables = weeklyStatus.Deliverables
+                    });
+                }
+            }
+
+            return weeklyStatusesData;
         }
 
         /// <summary>
@@ -56,8 +79,7 @@ namespace ProjectManagement.Service
         }
 
         /// <summary>
-        /// Returns false only for null input; an id that matches nothing still reaches Update with
-        /// a null entity.
+        /// Returns false only for null input; an id that matches nothing changes nothing.
         /// </summary>
         public bool UpdateWeeklyStatus(WeeklyStatusData weeklyStatusData)
         {
@@ -133,10 +155,10 @@ namespace ProjectManagement.Service
                         weeklyStatus.Deliverables.Add(d);
                     }
                     #endregion Deliverables
-                }
 
-                _weeklyStatusContext.WeeklyStatuses.Update(weeklyStatus);
-                _weeklyStatusContext.Save();
+                    _weeklyStatusContext.WeeklyStatuses.Update(weeklyStatus);
+                    _weeklyStatusContext.Save();
+                }
                 return true;
             }
             return false;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using ProjectManagement.DAL.Repositories.Interfaces;
 using System.Data.Entity;
+using System.Data.Entity.Infrastructure;
 
 namespace ProjectManagement.DAL.Repositories
 {
@@ -87,6 +88,11 @@ namespace ProjectManagement.DAL.Repositories
             // The total is counted before paging, so it reports all matching rows, not just the
             // page.
             total = resetSet.Count();  
+            // Skip needs sorted input, so the rows are ordered by the entity's key before paging.
+            var key = ((IObjectContextAdapter)_pmContext).ObjectContext.CreateObjectSet<TObject>().EntitySet.ElementType.KeyMembers[0].Name;
+            var item = Expression.Parameter(typeof(TObject));
+            var byKey = Expression.Lambda(Expression.Property(item, key), item);
+            resetSet = resetSet.Provider.CreateQuery<TObject>(Expression.Call(typeof(Queryable), "OrderBy", new[] { typeof(TObject), byKey.ReturnType }, resetSet.Expression, Expression.Quote(byKey)));
             resetSet = skipCount == 0 ? resetSet.Take(size) : resetSet.Skip(skipCount).Take(size);  
             return resetSet.AsQueryable();
         }  

@@ -9,9 +9,6 @@ namespace ProjectManagement.Service.Interfaces
     /// </summary>
     public interface IDeliverableService : IDisposable
     {
-        /// <summary>
-        /// The current implementation throws NotImplementedException.
-        /// </summary>
         IEnumerable<DeliverableData> GetAllDeliverables(bool wantTrack);
     }
 
