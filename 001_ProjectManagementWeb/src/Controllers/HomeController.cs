@@ -47,16 +47,15 @@ namespace ProjectManagement.Web.Controllers
         {
             if (ModelState.IsValid)
             {
+                var db = new ProjectManagementEntities();
+                var insert = new Initiative();
+                db.Initiative.Add(insert);
+                insert.Name = model.InitiativeName;
+                insert.Budget = model.BudgetAmount;
+                insert.StartDate = model.StartDate;
+                insert.EndDate = model.EndDate;
+                db.SaveChanges();
             }
-
-            var db = new ProjectManagementEntities();
-            var insert = new Initiative();
-            db.Initiative.Add(insert);
-            insert.Name = model.InitiativeName;
-            insert.Budget = model.BudgetAmount;
-            insert.StartDate = model.StartDate;
-            insert.EndDate = model.EndDate;
-            db.SaveChanges();
 
             var m = new HomeModel();
             PopulateHomeModel(m);

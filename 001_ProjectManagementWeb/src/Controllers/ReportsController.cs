@@ -1,6 +1,8 @@
 using System;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
+using ProjectManagement.Service;
 using ProjectManagement.Web.Models;
 
 namespace ProjectManagement.Web.Controllers
@@ -24,6 +26,15 @@ namespace ProjectManagement.Web.Controllers
 
         public ActionResult Index()
         {
+            var initiativeService = new InitiativeService();
+            Model.Initiatives = initiativeService.GetAllInitiatives(false).Select(i => new InitiativeModel
+                                {
+                                    Id = i.Id,
+                                    InitiativeName = i.Name,
+                                    StartDate = i.StartDate ?? DateTime.Today,
+                                    EndDate = i.EndDate ?? DateTime.Today
+                                }).ToList();
+
             return View(Model);
         }
     }

@@ -42,7 +42,7 @@ namespace ProjectManagement.Web.Models
             if (data == null)
                 return new List<ChartData>();
 
-            var firstItem = data.ToArray();
+            var firstItem = data.OrderBy(d => d.WeekOf).ToArray();
 
             decimal totalCost = 0;
             for (int i = 0; i < data.Count() -1; i++)
@@ -53,7 +53,7 @@ namespace ProjectManagement.Web.Models
             var targetCost = totalCost/(decimal)(data.Count() - 1);
 
             var chartData = new List<ChartData>();
-            var initialCost = data.First().Cost/2;
+            var initialCost = firstItem.First().Cost/2;
             int qq = 0;
             foreach (var item in data.OrderBy(d => d.WeekOf))
             {
