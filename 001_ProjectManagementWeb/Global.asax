@@ -1,0 +1,1 @@
+<%@ Application Inherits="ProjectManagement.Web.MvcApplication" Language="C#" %>
