@@ -27,19 +27,16 @@ namespace ProjectManagement.Service
             IList<DeliverableData> deliverablesData = new List<DeliverableData>();
             IQueryable<Deliverable> deliverables = wantToTrack ? _deliverableContext.Deliverables.All() : _deliverableContext.Deliverables.AllAsNoTracking();
 
-            if (deliverables != null)
+            foreach (Deliverable deliverable in deliverables)
             {
-                foreach (Deliverable deliverable in deliverables)
+                deliverablesData.Add(new DeliverableData
                 {
-                    deliverablesData.Add(new DeliverableData
-                    {
-                        Id = deliverable.Id,
-                        Name = deliverable.Name,
-                        IsCompleted = deliverable.IsCompleted,
-                        WeeklyStatusId = deliverable.WeeklyStatusId,
-                        WeeklyStatus = deliverable.WeeklyStatus
-                    });
-                }
+                    Id = deliverable.Id,
+                    Name = deliverable.Name,
+                    IsCompleted = deliverable.IsCompleted,
+                    WeeklyStatusId = deliverable.WeeklyStatusId,
+                    WeeklyStatus = deliverable.WeeklyStatus
+                });
             }
 
             return deliverablesData;

@@ -27,24 +27,21 @@ namespace ProjectManagement.Service
             IList<WeeklyStatusData> weeklyStatusesData = new List<WeeklyStatusData>();
             IQueryable<WeeklyStatus> weeklyStatuses = wantToTrack ? _weeklyStatusContext.WeeklyStatuses.All() : _weeklyStatusContext.WeeklyStatuses.AllAsNoTracking();
 
-            if (weeklyStatuses != null)
+            foreach (WeeklyStatus weeklyStatus in weeklyStatuses)
             {
-                foreach (WeeklyStatus weeklyStatus in weeklyStatuses)
+                weeklyStatusesData.Add(new WeeklyStatusData
                 {
-                    weeklyStatusesData.Add(new WeeklyStatusData
-                    {
-                        Id = weeklyStatus.Id,
-                        WeekOf = weeklyStatus.WeekOf,
-                        Cost = weeklyStatus.Cost,
-                        InitiativeId = weeklyStatus.InitiativeId,
-                        ActiveDefectCount = weeklyStatus.ActiveDefectCount,
-                        ResolvedDefectCount = weeklyStatus.ResolvedDefectCount,
-                        ClosedDefectCount = weeklyStatus.ClosedDefectCount,
-                        OtherDefectCount = weeklyStatus.OtherDefectCount,
-                        Initiative = weeklyStatus.Initiative,
-                        Deliverables = weeklyStatus.Deliverables
-                    });
-                }
+                    Id = weeklyStatus.Id,
+                    WeekOf = weeklyStatus.WeekOf,
+                    Cost = weeklyStatus.Cost,
+                    InitiativeId = weeklyStatus.InitiativeId,
+                    ActiveDefectCount = weeklyStatus.ActiveDefectCount,
+                    ResolvedDefectCount = weeklyStatus.ResolvedDefectCount,
+                    ClosedDefectCount = weeklyStatus.ClosedDefectCount,
+                    OtherDefectCount = weeklyStatus.OtherDefectCount,
+                    Initiative = weeklyStatus.Initiative,
+                    Deliverables = weeklyStatus.Deliverables
+                });
             }
 
             return weeklyStatusesData;
