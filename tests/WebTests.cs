@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
 using ProjectManagement.EF;
@@ -55,6 +56,10 @@ namespace ProjectManagement.Tests
         [Fact]
         public void ChartsIndexGivesInitiativeOnesWeeksInOrderWithTheirTargetCosts()
         {
+            Assert.Empty(((ChartsModel)((ViewResult)new ChartsController().Index()).Model).Status);
+            Assert.Empty(ChartsModel.CalculateChartData(new List<ChartData>()));
+            Assert.Equal(50m, ChartsModel.CalculateChartData(new List<ChartData> { new ChartData { Cost = 100m } }).Single().TargetCost);
+
             AddInitiative("Alpha", null,
                 new WeeklyStatus { WeekOf = new DateTime(2026, 11, 16), Cost = 900m },
                 new WeeklyStatus { WeekOf = new DateTime(2026, 11, 2), Cost = 200m },

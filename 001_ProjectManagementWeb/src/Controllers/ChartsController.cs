@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
+using ProjectManagement.EF;
 using ProjectManagement.Service;
+using ProjectManagement.Service.Model;
 using ProjectManagement.Web.Models;
 
 namespace ProjectManagement.Web.Controllers
@@ -43,7 +46,8 @@ namespace ProjectManagement.Web.Controllers
             }
 
             var current = Model.Initiatives.Find(m => m.Id == 1);
-            var initiative = initiativeService.GetInitiativeById((int)current.Id);
+            // Without initiative 1 the chart has no weeks.
+            var initiative = current == null ? new InitiativeData { WeeklyStatus = new List<WeeklyStatus>() } : initiativeService.GetInitiativeById((int)current.Id);
             var data = initiative.WeeklyStatus.Select(s => new ChartData { 
                 WeekOf = s.WeekOf,
                 Cost = s.Cost

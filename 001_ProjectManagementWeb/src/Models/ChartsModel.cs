@@ -39,7 +39,7 @@ namespace ProjectManagement.Web.Models
 
         public static List<ChartData> CalculateChartData(List<ChartData> data)
         {
-            if (data == null)
+            if (data == null || data.Count == 0)
                 return new List<ChartData>();
 
             var firstItem = data.OrderBy(d => d.WeekOf).ToArray();
@@ -50,7 +50,8 @@ namespace ProjectManagement.Web.Models
                 totalCost += firstItem[i + 1].Cost - firstItem[i].Cost;
             }
 
-            var targetCost = totalCost/(decimal)(data.Count() - 1);
+            // A single week has no weekly change, so its target stays at the initial cost.
+            var targetCost = data.Count() > 1 ? totalCost/(decimal)(data.Count() - 1) : 0;
 
             var chartData = new List<ChartData>();
             var initialCost = firstItem.First().Cost/2;
