@@ -101,7 +101,7 @@ namespace ProjectManagement.Tests
                 Assert.Equal(status.InitiativeId, stored.InitiativeId);
                 Assert.Equal("Design", stored.Deliverables.Single().Name);
 
-                Assert.True(service.UpdateWeeklyStatus(new WeeklyStatusData { Id = 999, Cost = 1m, Deliverables = new List<Deliverable>() }));
+                Assert.False(service.UpdateWeeklyStatus(new WeeklyStatusData { Id = 999, Cost = 1m, Deliverables = new List<Deliverable>() }));
                 Assert.Equal(40m, service.GetAllWeeklyStatuses(true).Single().Cost);
             }
 

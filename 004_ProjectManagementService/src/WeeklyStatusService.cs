@@ -76,7 +76,7 @@ namespace ProjectManagement.Service
         }
 
         /// <summary>
-        /// Returns false only for null input; an id that matches nothing changes nothing.
+        /// Returns false for null input and for an id that matches nothing, which changes nothing.
         /// </summary>
         public bool UpdateWeeklyStatus(WeeklyStatusData weeklyStatusData)
         {
@@ -155,8 +155,8 @@ namespace ProjectManagement.Service
 
                     _weeklyStatusContext.WeeklyStatuses.Update(weeklyStatus);
                     _weeklyStatusContext.Save();
+                    return true;
                 }
-                return true;
             }
             return false;
         }

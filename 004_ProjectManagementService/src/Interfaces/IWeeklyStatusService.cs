@@ -14,7 +14,7 @@ namespace ProjectManagement.Service.Interfaces
         WeeklyStatusData GetWeeklyStatusById(int weeklyStatusId);
 
         /// <summary>
-        /// Returns true when the input is not null, not only when a record changed.
+        /// Returns true only when a stored weekly status was found and saved.
         /// </summary>
         bool UpdateWeeklyStatus(WeeklyStatusData weeklyStatusData);
     }
