@@ -25,20 +25,22 @@ namespace ProjectManagement.Web.Controllers
 
         private void PopulateHomeModel(HomeModel model)
         {
-            var initiativeService = new InitiativeService();
-            var initiatives = initiativeService.GetAllInitiatives(false);
-
-
-            foreach (var i in initiatives)
+            using (var initiativeService = new InitiativeService())
             {
-                var item = new InitiativeModel
-                               {
-                                   Id = i.Id,
-                                   InitiativeName = i.Name,
-                                   StartDate = i.StartDate ?? DateTime.Today,
-                                   EndDate = i.EndDate ?? DateTime.Today
-                               };
-                model.Initiatives.Add(item);
+                var initiatives = initiativeService.GetAllInitiatives(false);
+
+
+                foreach (var i in initiatives)
+                {
+                    var item = new InitiativeModel
+                                   {
+                                       Id = i.Id,
+                                       InitiativeName = i.Name,
+                                       StartDate = i.StartDate ?? DateTime.Today,
+                                       EndDate = i.EndDate ?? DateTime.Today
+                                   };
+                    model.Initiatives.Add(item);
+                }
             }
         }
 
@@ -47,14 +49,16 @@ namespace ProjectManagement.Web.Controllers
         {
             if (ModelState.IsValid)
             {
-                var db = new ProjectManagementEntities();
-                var insert = new Initiative();
-                db.Initiative.Add(insert);
-                insert.Name = model.InitiativeName;
-                insert.Budget = model.BudgetAmount;
-                insert.StartDate = model.StartDate;
-                insert.EndDate = model.EndDate;
-                db.SaveChanges();
+                using (var db = new ProjectManagementEntities())
+                {
+                    var insert = new Initiative();
+                    db.Initiative.Add(insert);
+                    insert.Name = model.InitiativeName;
+                    insert.Budget = model.BudgetAmount;
+                    insert.StartDate = model.StartDate;
+                    insert.EndDate = model.EndDate;
+                    db.SaveChanges();
+                }
             }
 
             var m = new HomeModel();
