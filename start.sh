@@ -3,14 +3,14 @@
 # and serves it with fastcgi-mono-server4 behind nginx at http://127.0.0.1:${PORT:-8080}/ until Ctrl-C.
 set -euo pipefail
 cd "$(dirname "$0")"
-web=$PWD/001_ProjectManagementWeb
+web=$PWD/ProjectManagement.Web
 run=$web/obj/run
 port=${PORT:-8080}
 fastcgi=${FASTCGI_PORT:-9000}
 
 dotnet build "$web/ProjectManagement.Web.csproj"
 mkdir -p "$web/App_Data" "$run/tmp"
-[ -f "$web/App_Data/ProjectManagement.sqlite" ] || sqlite3 "$web/App_Data/ProjectManagement.sqlite" < 003_ProjectManagementEF/ProjectManagement.sql
+[ -f "$web/App_Data/ProjectManagement.sqlite" ] || sqlite3 "$web/App_Data/ProjectManagement.sqlite" < ProjectManagement.EF/ProjectManagement.sql
 
 cat > "$run/nginx.conf" <<CONF
 daemon off;
