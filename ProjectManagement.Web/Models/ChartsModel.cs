@@ -42,23 +42,23 @@ namespace ProjectManagement.Web.Models
             if (data == null || data.Count == 0)
                 return new List<ChartData>();
 
-            var firstItem = data.OrderBy(d => d.WeekOf).ToArray();
+            var weeks = data.OrderBy(d => d.WeekOf).ToArray();
 
-            decimal totalCost = 0;
+            decimal totalChange = 0;
             for (int i = 0; i < data.Count() -1; i++)
             {
-                totalCost += firstItem[i + 1].Cost - firstItem[i].Cost;
+                totalChange += weeks[i + 1].Cost - weeks[i].Cost;
             }
 
             // A single week has no weekly change, so its target stays at the initial cost.
-            var targetCost = data.Count() > 1 ? totalCost/(decimal)(data.Count() - 1) : 0;
+            var averageChange = data.Count() > 1 ? totalChange/(data.Count() - 1) : 0;
 
             var chartData = new List<ChartData>();
-            var initialCost = firstItem.First().Cost/2;
-            int qq = 0;
+            var initialCost = weeks.First().Cost/2;
+            int week = 0;
             foreach (var item in data.OrderBy(d => d.WeekOf))
             {
-                item.TargetCost = (decimal)(initialCost + (targetCost * qq++));
+                item.TargetCost = initialCost + (averageChange * week++);
                 item.WeekOfString = item.WeekOf.ToString("MMM dd");
                 chartData.Add(item);
             }
