@@ -9,7 +9,7 @@ namespace ProjectManagement.Service.Interfaces
     /// </summary>
     public interface IDeliverableService : IDisposable
     {
-        IEnumerable<DeliverableData> GetAllDeliverables(bool wantTrack);
+        IEnumerable<DeliverableData> GetAllDeliverables(bool wantToTrack);
     }
 
 }

@@ -9,7 +9,7 @@ namespace ProjectManagement.Service.Interfaces
     /// </summary>
     public interface IInitiativeService : IDisposable
     {
-        IEnumerable<InitiativeData> GetAllInitiatives(bool wantTrack);
+        IEnumerable<InitiativeData> GetAllInitiatives(bool wantToTrack);
 
         /// <summary>
         /// Yields null when no initiative has the given id.

@@ -9,7 +9,7 @@ namespace ProjectManagement.Service.Interfaces
     /// </summary>
     public interface IWeeklyStatusService : IDisposable
     {
-        IEnumerable<WeeklyStatusData> GetAllWeeklyStatuses(bool wantTrack);
+        IEnumerable<WeeklyStatusData> GetAllWeeklyStatuses(bool wantToTrack);
 
         WeeklyStatusData GetWeeklyStatusById(int weeklyStatusId);
 
