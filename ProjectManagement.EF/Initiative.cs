@@ -1,4 +1,5 @@
-using System;using System.Collections.Generic;
+using System;
+using System.Collections.Generic;
 namespace ProjectManagement.EF
 {
 	public partial class Initiative
